@@ -4,13 +4,13 @@ using System.Collections.Generic;
 
 public class CarInfo
 {
-    /// <summary>
-    /// nChaseLevel is never set in the catalogue, so every car keeps 1.
-    /// </summary>
     public int iID = 0;
     public int nPrice = 5000;
     public int nHackingPrice = 1000;
     public int nMaxSpeed = 150;
+    /// <summary>
+    /// nChaseLevel is never set in the catalogue, so every car keeps 1.
+    /// </summary>
     public int nChaseLevel = 1;
     public int nDist = 100;
     public string sPrefabName = "Cars/Car_12";
